@@ -175,4 +175,4 @@ public static class Const
 }
 
 
-public enum TSeparator { SPACJA, TAB, RN, LADNY_NEXT }
+public enum TSeparator { SPACJA, TAB, RN, LADNY_NEXT, SEP }

@@ -1,6 +1,8 @@
 using Microsoft.Win32;
 using System;
 
+namespace lanneNia.Services;
+
 /// <summary>
 /// Wraps one key under HKCU for typed reads and writes; dispose it to close the key handle.
 /// </summary>

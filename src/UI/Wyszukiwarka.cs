@@ -6,7 +6,7 @@ namespace LanneNia.UI
     {
         public Wyszukiwarka()
         {
-            PlaceholderText = "Wyszukaj";
+            this.PlaceholderText = "Wyszukaj";
             TextAlign = HorizontalAlignment.Center;
         }
 

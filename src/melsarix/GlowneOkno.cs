@@ -1,5 +1,4 @@
 using KSeF.Client.Core.Exceptions;
-using lanneNia.j;
 using Newtonsoft.Json;
 using System.Text.Json;
 

@@ -1,4 +1,3 @@
-using lanneNia.j;
 using Microsoft.Web.WebView2.Core;
 using System;
 using System.Windows.Forms;

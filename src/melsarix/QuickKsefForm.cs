@@ -1,6 +1,4 @@
-using lanneNia.Auth;
 using lanneNia.Services;
-using lanneNia.Utilities;
 using KSeF.Client.Core.Models.Authorization;
 using System;
 using System.Windows.Forms;

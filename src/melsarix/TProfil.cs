@@ -163,7 +163,7 @@ namespace lanneNia.melsarix {
         }
         public string StatusProfilu {
             get {
-                return Const.Slowa(TSeparator.crlf,
+                return Const.Slowa(TSeparator.RN,
                     (JestToken ? "" : "brakuje tokena!"),
                     ZalogowanieDo(true),
                     DostepDo(true),
@@ -779,7 +779,7 @@ namespace lanneNia.melsarix {
             await adapter.API.cryptographyService.WarmupAsync(cancellationToken);
 
             // 1. Challenge
-            AuthenticationChallengeResponse challenge = await adapter.API.ksefClient.GetAuthChallengeAsync(cancellationToken);
+            var challenge = await adapter.API.ksefClient.GetAuthChallengeAsync(cancellationToken);
 
             // 2. Szyfrowanie tokena
             long timestamp = challenge.Timestamp.ToUnixTimeMilliseconds();
@@ -837,7 +837,7 @@ namespace lanneNia.melsarix {
             if (WymaganyPIN) new PodajPIN(this).ShowDialog();
             if (!TokenOK) Const.Err("Nie mam tokena do profilu. Być może PIN jest nieprawidłowy.", NazwaProfilu);
             try {
-                bool OK = await adapter.API.UwierzytelnijTokenemAsync(this, CancellationToken.None); // WYKONAJ (adapter i zestaw "połączenie")
+                bool OK = await UwierzytelnijTokenemAsync(this, CancellationToken.None); // WYKONAJ (adapter i zestaw "połączenie")
                 // Marking the adapter connected raises its Changed event, which records the
                 // connection time.
                 adapter.Polaczony = OK;

@@ -1,6 +1,4 @@
-using lanneNia.melsarix.DruczekKSEF;
 using KSeF.Client;
-using KSeF.Client.Api.Builders.Sessions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -1,3 +1,7 @@
+using KSeF.Client;
+using KSeF.Client.Api.Services;
+using KSeF.Client.Core.Interfaces.Clients;
+using KSeF.Client.Core.Interfaces.Services;
 using KSeF.Client.Core.Models.Authorization;
 
 namespace lanneNia.melsarix
@@ -149,9 +153,26 @@ namespace lanneNia.melsarix
 
 	public class ksefApi
 	{
+		public IKSeFClient ksefClient { get; }
+		public ICryptographyService cryptographyService { get; }
 
 		public ksefApi()
 		{
+			ksefClient = new KSeFClient();
+			cryptographyService = new CryptographyService();
+		}
+
+		/// <summary>
+		/// Pyta co chwilę o wynik, aż done uzna go za gotowy.
+		/// </summary>
+		public async Task<T> CzekajNaWynikAsync<T>(Func<Task<T>> get, Func<T, bool> done, CancellationToken cancellationToken)
+		{
+			while (true)
+			{
+				T wynik = await get();
+				if (done(wynik)) return wynik;
+				await Task.Delay(500, cancellationToken);
+			}
 		}
 	}
 	

@@ -1,0 +1,12 @@
+namespace lanneNia.melsarix;
+
+static class Program
+{
+    [STAThread]
+    static void Main()
+    {
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+        Application.Run(new WybierzProfil());
+    }
+}
