@@ -89,9 +89,8 @@ namespace lanneNia.melsarix
         public TWyslijFaktureRes(string _plik)
         {
             plik = _plik;
-            // Appends to the full name, so "a.xml" becomes "a.xml.json", unlike
-            // plikStatusuWysylki, which gives "a.json".
-            plikJson = _plik + ".json";
+            // The same file as plikStatusuWysylki: "a.xml" in OUTBOX gives "a.json" beside it.
+            plikJson = Path.ChangeExtension(_plik, ".json");
             OK = false;
         }
 

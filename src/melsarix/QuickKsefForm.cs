@@ -28,6 +28,7 @@ namespace lanneNia.melsarix
         {
             InitializeComponent();
             profil = _profil;
+            _adapter = profil.adapter;
         }
 
         private async void btnReadPermissions_Click(object sender, EventArgs e)
@@ -118,6 +119,9 @@ namespace lanneNia.melsarix
                     pageSize: 50,
                     continuationToken: continuationToken
                     );
+            var json = Newtonsoft.Json.JsonConvert.SerializeObject(res, Newtonsoft.Json.Formatting.Indented);
+            Log("Sesje online:\n" + json);
+            profil.SaveJson(json, "sesje_online");
         }
 
         protected override void Dispose(bool disposing)
