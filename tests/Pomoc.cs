@@ -1,3 +1,5 @@
+using LanneNia.IO.FA_3;
+using LanneNia.IO.FA_3.DefinicjeTypy;
 using lanneNia.melsarix;
 using Microsoft.Win32;
 
@@ -44,5 +46,64 @@ static class Pomoc
     {
         Registry.CurrentUser.DeleteSubKeyTree($@"Software\MELSARIX\KSEF\Profil\{nip}", false);
         if (Directory.Exists(Path.Combine(Const.exeDir, nip))) Directory.Delete(Path.Combine(Const.exeDir, nip), true);
+    }
+
+    /// <summary>A DEMO profile with a token for its NIP under PIN, logged in to the KSeF stand-in.</summary>
+    public static async Task<TProfil> Zalogowany(string nip)
+    {
+        var profil = Profil(nip);
+        profil.UstawToken($"20261214-TK|nip-{nip}|sekret", PIN);
+        Assert.True(await profil.UwierzytelnijTokenemAsync(profil, CancellationToken.None));
+        return profil;
+    }
+
+    /// <summary>Answers the PodajPIN dialog with the PIN once it is shown (the dialog runs a modal loop on this thread).</summary>
+    public static System.Windows.Forms.Timer OdpowiedzNaPIN(string pin)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (_, _) =>
+        {
+            var okno = Application.OpenForms.OfType<PodajPIN>().FirstOrDefault(f => f.Visible);
+            if (okno == null) return;
+            timer.Stop();
+            okno.Controls.Find("ePIN", true)[0].Text = pin;
+            ((Button)okno.Controls.Find("bOK", true)[0]).PerformClick();
+            if (okno.Visible) okno.Close();
+        };
+        timer.Start();
+        return timer;
+    }
+
+    /// <summary>A one-line FA(3) invoice of the seller, saved in the profile's OUTBOX.</summary>
+    public static string Faktura(TProfil profil, string sprzedawca, string numer)
+    {
+        var faktura = new fakturaXML
+        {
+            Naglowek = new TNaglowek { KodFormularza = new TNaglowekKodFormularza { Value = TKodFormularza.FA }, WariantFormularza = TNaglowekWariantFormularza.Item3, DataWytworzeniaFa = DateTime.Now },
+            Podmiot1 = new FakturaPodmiot1 { DaneIdentyfikacyjne = new TPodmiot1 { NIP = sprzedawca, Nazwa = "Sprzedawca Testowy" }, Adres = new TAdres { KodKraju = TKodKraju.PL, AdresL1 = "ul. Prosta 1, 00-001 Warszawa" } },
+            Podmiot2 = new FakturaPodmiot2 { DaneIdentyfikacyjne = new TPodmiot2 { NIP = NIP3, Nazwa = "Nabywca Testowy" }, JST = FakturaPodmiot2JST.Item2, GV = FakturaPodmiot2GV.Item2 },
+            Fa = new FakturaFa
+            {
+                KodWaluty = TKodWaluty.PLN, P_1 = DateTime.Today, P_2 = numer, P_15 = 123m, RodzajFaktury = TRodzajFaktury.VAT,
+                Adnotacje = new FakturaFaAdnotacje { P_16 = TWybor1_2.Item2, P_17 = TWybor1_2.Item2, P_18 = TWybor1_2.Item2, P_18A = TWybor1_2.Item2, P_23 = TWybor1_2.Item2,
+                    Zwolnienie = new FakturaFaAdnotacjeZwolnienie(), NoweSrodkiTransportu = new FakturaFaAdnotacjeNoweSrodkiTransportu(), PMarzy = new FakturaFaAdnotacjePMarzy() }
+            }
+        };
+        var plik = profil.Outbox + "\\" + numer.Replace("/", "_") + ".xml";
+        Assert.True(faktura.ZapiszDoPliku(plik, out var blad), blad);
+        return plik;
+    }
+
+    public static object Wywolaj(object obiekt, string metoda, params object[] argumenty) =>
+        obiekt.GetType().GetMethod(metoda, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(obiekt, argumenty);
+
+    public static T Pole<T>(object obiekt, string nazwa) =>
+        (T)obiekt.GetType().GetField(nazwa, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(obiekt);
+
+    /// <summary>Waits for what an async void handler of a form does.</summary>
+    public static async Task Czekaj(Func<bool> warunek)
+    {
+        for (int i = 0; i < 150 && !warunek(); i++) await Task.Delay(100);
+        Assert.True(warunek());
     }
 }
