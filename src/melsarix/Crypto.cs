@@ -45,10 +45,10 @@ public static class Crypto {
         Array.Copy(fullCipher, 0, iv, 0, iv.Length);
         aes.IV = iv;
 
-        using var ms = new MemoryStream(fullCipher, 16, fullCipher.Length - 16);
-        using var cryptoStream = new CryptoStream(ms, aes.CreateDecryptor(), CryptoStreamMode.Read);
-        using var sr = new StreamReader(cryptoStream);
         try {
+            using var ms = new MemoryStream(fullCipher, 16, fullCipher.Length - 16);
+            using var cryptoStream = new CryptoStream(ms, aes.CreateDecryptor(), CryptoStreamMode.Read);
+            using var sr = new StreamReader(cryptoStream);
             return sr.ReadToEnd();
         } catch {
             return null;

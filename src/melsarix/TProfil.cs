@@ -414,7 +414,7 @@ namespace lanneNia.melsarix {
             try {
                 RefreshTokenResponse refreshResp = await adapter.API.ksefClient.RefreshAccessTokenAsync(fRefreshToken.Token, CancellationToken.None);
                 accessToken = refreshResp.AccessToken;
-                Const.TrayInfo("Przedłużyłem dostęp do KSEF", ZalogowanieDo(true) ?? "", "dostęp do " + DostepDo(true));
+                Const.TrayInfo("Przedłużyłem dostęp do KSEF", ZalogowanieDo(true) ?? "", DostepDo(true));
                 return true;
             }
             catch (KsefRateLimitException rate) { banned = rate; return false; } // bo za dużo w krótkim czasie
