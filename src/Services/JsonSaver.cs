@@ -27,7 +27,7 @@ namespace LanneNia.Services
             int count = existingFiles.Length + 1;
             string namePart = string.IsNullOrEmpty(prefix) ? "" : prefix + "_";
             // For the prefix "faktura" the name becomes idPliku-faktura_0004.json.
-            string file = $"{profil.Folder}\\{profil.idPliku}-{namePart}{count:0000}.json";
+            string file = $"{_dir}\\{profil.idPliku}-{namePart}{count:0000}.json";
             // A null object is written as {}.
             string json = JsonConvert.SerializeObject(obj ?? new { }, Formatting.Indented);
             // Overwrites any existing file with the same name.

@@ -45,7 +45,7 @@ namespace lanneNia.melsarix
         {
             // ① crt + key (PEM-enc.) → X509Certificate2 (trzyma klucz prywatny)
             using var certWithKey = X509Certificate2
-               .CreateFromEncryptedPemFile(crtPath, keyPath(crtPath).AsSpan(), pass);
+               .CreateFromEncryptedPemFile(crtPath, pass, keyPath(crtPath));
 
             // ② PKCS#12 + klucz
             byte[] pfxBytes = certWithKey.Export(X509ContentType.Pfx, pass);
@@ -64,7 +64,7 @@ namespace lanneNia.melsarix
         public static X509Certificate2 LoadCert(string crtPath, string keyPath, string pass)
         {
             using var certWithKey = X509Certificate2
-                       .CreateFromEncryptedPemFile(crtPath, keyPath.AsSpan(), pass);
+                       .CreateFromEncryptedPemFile(crtPath, pass, keyPath);
 
             // The PEM-based instance is disposed on return, so its key is carried through PKCS#12
             // bytes, sealed with the same password, into a new certificate the caller must
