@@ -57,22 +57,29 @@ static class Pomoc
         return profil;
     }
 
-    /// <summary>Answers the PodajPIN dialog with the PIN once it is shown (the dialog runs a modal loop on this thread).</summary>
-    public static System.Windows.Forms.Timer OdpowiedzNaPIN(string pin)
+    /// <summary>Answers a modal window once it is shown; the window runs its modal loop on this thread, which ticks the timer.</summary>
+    public static System.Windows.Forms.Timer Odpowiedz(Func<Form, bool> ktore, Action<Form> odpowiedz)
     {
         var timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (_, _) =>
         {
-            var okno = Application.OpenForms.OfType<PodajPIN>().FirstOrDefault(f => f.Visible);
+            var okno = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && ktore(f));
             if (okno == null) return;
             timer.Stop();
-            okno.Controls.Find("ePIN", true)[0].Text = pin;
-            ((Button)okno.Controls.Find("bOK", true)[0]).PerformClick();
-            if (okno.Visible) okno.Close();
+            odpowiedz(okno);
         };
         timer.Start();
         return timer;
     }
+
+    public static System.Windows.Forms.Timer OdpowiedzNaPIN(string pin) => Odpowiedz(f => f is PodajPIN, okno =>
+    {
+        okno.Controls.Find("ePIN", true)[0].Text = pin;
+        ((Button)okno.Controls.Find("bOK", true)[0]).PerformClick();
+        if (okno.Visible) okno.Close();
+    });
+
+    public static System.Windows.Forms.Timer OdpowiedzTak() => Odpowiedz(f => f.GetType().Name == "MessageBoxForm", okno => okno.DialogResult = DialogResult.Yes);
 
     /// <summary>A one-line FA(3) invoice of the seller, saved in the profile's OUTBOX.</summary>
     public static string Faktura(TProfil profil, string sprzedawca, string numer)

@@ -72,7 +72,7 @@ public class ProfileTests : IDisposable
         Assert.True(nowy.TokenOK);
 
         var zlyPin = new TProfil(SrodowiskoKSeF.Demo, Pomoc.NIP);
-        try { zlyPin.UzyjPIN("1111"); } catch (Exception) { }
+        zlyPin.UzyjPIN("1111");
         Assert.False(zlyPin.TokenOK);
     }
 
