@@ -1,7 +1,7 @@
 namespace lanneNia.melsarix;
 
 /// <summary>
-/// PIN do tokena zapisanego w profilu; okno zamyka się, gdy profil przyjmie PIN.
+/// PIN do tokena zapisanego w profilu; okno zamyka się, gdy PIN otworzy token.
 /// </summary>
 public class PodajPIN : Form
 {
@@ -19,6 +19,7 @@ public class PodajPIN : Form
         try
         {
             profil.UzyjPIN(ePIN.Text);
+            if (profil.Token == null) { lbBlad.Text = Const.msgBrakujeTokena; return; }
             DialogResult = DialogResult.OK;
         }
         catch (Exception ex) { lbBlad.Text = ex.Message; }
