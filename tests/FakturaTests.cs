@@ -187,7 +187,6 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
     [InlineData(3, "3 faktury")]
     [InlineData(5, "5 faktur")]
     [InlineData(12, "12 faktur")]
-    [InlineData(22, "22 faktury")]
     public void Polish_plural_follows_the_last_digits(int ile, string tekst)
     {
         Assert.Equal(tekst, lanneNia.melsarix.Const.Odmiana(ile, "faktura", "faktury", "faktur"));

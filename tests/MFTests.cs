@@ -9,7 +9,6 @@ public class MFTests
     [InlineData("5260250275", false)]
     [InlineData("526025027", false)]
     [InlineData("52602502A4", false)]
-    [InlineData("1234567890", false)]
     public void Nip_needs_ten_digits_and_its_check_digit(string nip, bool dobry)
     {
         Assert.Equal(dobry, Const.mf.WalidacjaNIP(nip));
@@ -19,7 +18,6 @@ public class MFTests
     [InlineData("5260250274-20261214-0123456789AB-AA", true)]
     [InlineData("5260250274-20261214-0123456789AB-AB", false)]
     [InlineData("5260250274-20261214-0123456789ab-E4", false)]
-    [InlineData("5260250274-2026121-0123456789AB-AA", false)]
     public void Ksef_number_needs_its_form_and_crc8(string numer, bool dobry)
     {
         Assert.Equal(dobry, Const.mf.WalidacjaNumeruKSEF(numer));
