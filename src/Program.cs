@@ -7,6 +7,7 @@ static class Program
     {
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
+        Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, Const.appNazwa, MessageBoxButtons.OK, MessageBoxIcon.Error);
         Application.Run(new WybierzProfil());
     }
 }
