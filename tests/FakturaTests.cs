@@ -80,7 +80,7 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Pomoc.Wywolaj(okno, "bZnajdzBL_Click", null, EventArgs.Empty);
         await Pomoc.Czekaj(() => Pomoc.Pole<TextBox>(okno, "eNazwaNabywcy").Text != "");
         Pomoc.Pole<TextBox>(okno, "eNazwaTowaru").Text = "Usługa programistyczna";
-        Pomoc.Pole<TextBox>(okno, "eCenaNetto").Text = "1000";
+        Pomoc.Pole<TextBox>(okno, "eCenaNetto").Text = "1000,00";
 
         Pomoc.Wywolaj(okno, "bPrzygotujXML_Click", null, EventArgs.Empty);
         using (Pomoc.OdpowiedzTak()) Pomoc.Wywolaj(okno, "bAkceptuj_Click", null, EventArgs.Empty);
