@@ -6,10 +6,7 @@ namespace lanneNia.melsarix
     /// Foldery faktur XML profilu; _ to sam folder profilu.
     /// </summary>
     public enum FolderXML { _, OUTBOX, SENT, RECEIVED }
-}
 
-namespace lanneNia.melsarix
-{
     /// <summary>
     /// StringWriter, który deklaruje UTF-8 w nagłówku XML.
     /// </summary>
