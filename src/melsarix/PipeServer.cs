@@ -15,6 +15,7 @@ namespace lanneNia.melsarix
     public static class PipeServer
     {
         private static NamedPipeServerStream? _pipe;
+        private static NamedPipeServerStream? _czekajacy;
         private static Thread? _thread;
         private static bool _running;
 
@@ -44,7 +45,9 @@ namespace lanneNia.melsarix
 
             _ = Task.Run(() => AcceptLoopAsync());
 
-            _thread = new Thread(() => { ServerLoopAsync(); })
+            // A failure ends the reply loop; it is logged, not lost with the task.
+            _thread = new Thread(() => { ServerLoopAsync().ContinueWith(t => Const.Loguj("Serwer potoku " + pipeName + " przerwał pracę.",
+                t.Exception.GetBaseException().Message), TaskContinuationOptions.OnlyOnFaulted); })
             { IsBackground = true };
             _thread.Start();
         }
@@ -62,6 +65,7 @@ namespace lanneNia.melsarix
                     PipeTransmissionMode.Message,
                     PipeOptions.Asynchronous);
 
+                _czekajacy = pipe;
                 await pipe.WaitForConnectionAsync();
                 // Added only once connected, so broadcasts never reach an instance still waiting.
                 _clients.TryAdd(pipe, 0);
@@ -72,10 +76,11 @@ namespace lanneNia.melsarix
 
         private static async Task ServerLoopAsync()
         {
+            // Every instance of one pipe name must declare the same instance count.
             _pipe = new NamedPipeServerStream(
                 pipeName,
                 PipeDirection.InOut,
-                1,
+                NamedPipeServerStream.MaxAllowedServerInstances,
                 PipeTransmissionMode.Message);
 
             _pipe.WaitForConnection();
@@ -84,7 +89,8 @@ namespace lanneNia.melsarix
             using var writer = new StreamWriter(_pipe, ansi);
             {
                 writer.AutoFlush = true;
-                // The greeting goes first; every line after it is reported and answered with "OK".
+                // The greeting goes first; every line after it is reported and answered with the
+                // reply ProcessMsg gives.
                 writer.WriteLine("lanneNia=OK");
 
                 while (_running)
@@ -93,8 +99,12 @@ namespace lanneNia.melsarix
                     while ((msg = reader.ReadLine()) != null)
                     {
                         string response = await ProcessMsg(msg);
-                        writer.WriteLine("OK");
+                        writer.WriteLine(response);
                     }
+                    // The client has gone; the pipe waits for the next one and greets it.
+                    _pipe.Disconnect();
+                    _pipe.WaitForConnection();
+                    writer.WriteLine("lanneNia=OK");
                 }
             }
         }
@@ -126,7 +136,8 @@ namespace lanneNia.melsarix
             if (_pipe == null)
                 return false;
 
-            using var writer = new StreamWriter(_pipe, ansi)
+            // The pipe stays open for the reply loop after this writer is disposed.
+            using var writer = new StreamWriter(_pipe, ansi, 1024, leaveOpen: true)
             {
                 AutoFlush = true
             };
@@ -146,10 +157,12 @@ namespace lanneNia.melsarix
 
         private static async Task MonitorClientAsync(NamedPipeServerStream pipe)
         {
-            // Polling every 200 ms means a disconnect can go unnoticed for up to that long.
+            // IsConnected changes only after I/O fails, so a read waits for the client to go:
+            // it gives 0 bytes then, or throws.
             try
             {
-                while (pipe.IsConnected) await Task.Delay(200);
+                var bufor = new byte[256];
+                while (await pipe.ReadAsync(bufor, 0, bufor.Length) > 0) { }
             }
             finally
             {
@@ -168,6 +181,8 @@ namespace lanneNia.melsarix
             // set.
             foreach (var s in _clients.Keys)
                 s.Dispose();
+            // The accept loop's waiting instance ends its wait and the loop.
+            _czekajacy?.Dispose();
 
             if (_pipe != null)
             {
