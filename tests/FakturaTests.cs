@@ -126,7 +126,7 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
     public async Task Certificate_window_loads_the_certificate_and_signs_the_chosen_file()
     {
         var crt = Certyfikat();
-        var xml = Plik("faktura.xml", "<Faktura><P_2>FV/2</P_2></Faktura>");
+        var xml = Plik("FAKTURA.XML", "<Faktura><P_2>FV/2</P_2></Faktura>");
         var okno = new Certyfikat(Pomoc.Profil(Pomoc.NIP));
         Pomoc.Pole<TextBox>(okno, "ePlikCert").Text = crt;
         Pomoc.Pole<TextBox>(okno, "ePlikPK").Text = Path.ChangeExtension(crt, ".key");
@@ -135,11 +135,17 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Pomoc.Wywolaj(okno, "button1_Click", null, EventArgs.Empty);
         Assert.Contains("Jest prawidłowy klucz prywatny", Pomoc.Pole<TextBox>(okno, "mCert").Text);
 
-        Pomoc.Pole<TextBox>(okno, "eDoPodpisania").Text = xml;
-        Pomoc.Pole<TextBox>(okno, "ePodpisany").Text = xml + ".xades";
-        Pomoc.Wywolaj(okno, "bPodpisz_Click", null, EventArgs.Empty);
+        using (Pomoc.Odpowiedz(f => f.GetType().Name == "DialogForm", wybor =>
+        {
+            wybor.Controls.OfType<ComboBox>().Single(c => c.Text == "*.xml").Text = xml;
+            wybor.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+        }))
+            Pomoc.Wywolaj(okno, "bWybierzDoPodpisu_Click", null, EventArgs.Empty);
         await Pomoc.Czekaj(() => Pomoc.Pole<TextBox>(okno, "mTresc").Text != "");
+        Pomoc.Wywolaj(okno, "bPodpisz_Click", null, EventArgs.Empty);
+        await Pomoc.Czekaj(() => Pomoc.Pole<TextBox>(okno, "mTresc").Text.Contains("Signature"));
         Assert.True(PodpisPoprawny(File.ReadAllText(xml + ".xades")));
+        Assert.Equal("<Faktura><P_2>FV/2</P_2></Faktura>", File.ReadAllText(xml));
     }
 
     [Fact]

@@ -24,6 +24,7 @@ public class Certyfikat : Form
     /// </summary>
     public X509Certificate2 cert = null;
     private readonly ICryptographyService cryptographyService;
+    private readonly ServiceProvider serviceProvider;
 
     private TextBox mTresc;
     private Button bWybierzDoPodpisu;
@@ -52,7 +53,7 @@ public class Certyfikat : Form
         // NonBlocking lets warmup run in the background so the dialog opens without waiting;
         // PodpiszMiPlik awaits it before signing.
         services.AddCryptographyClient(KSeF.Client.Api.Services.CryptographyServiceWarmupMode.NonBlocking);
-        ServiceProvider serviceProvider = services.BuildServiceProvider();
+        serviceProvider = services.BuildServiceProvider();
 
         cryptographyService = serviceProvider.GetRequiredService<ICryptographyService>();
 
@@ -190,8 +191,8 @@ public class Certyfikat : Form
         {
             eDoPodpisania.Text = dlgOpen.FileName;
             // The signed file goes next to the source with an extra extension, e.g. "faktura.xml"
-            // becomes "faktura.xml.xades".
-            ePodpisany.Text = dlgOpen.FileName.Replace(".xml", ".xml.xades");
+            // becomes "faktura.xml.xades", so it never overwrites the source.
+            ePodpisany.Text = dlgOpen.FileName + ".xades";
             mTresc.Text = await File.ReadAllTextAsync(eDoPodpisania.Text) ?? "";
 
         }
@@ -204,6 +205,7 @@ public class Certyfikat : Form
         {
             components.Dispose();
         }
+        if (disposing) serviceProvider.Dispose();
         base.Dispose(disposing);
     }
 

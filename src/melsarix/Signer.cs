@@ -11,7 +11,7 @@ namespace lanneNia.melsarix
     public class Signer : IDisposable
     {
         private readonly ICryptographyService cryptographyService;
-        private static ServiceProvider? serviceProvider;
+        private readonly ServiceProvider? serviceProvider;
         /// <summary>
         /// The key must sit beside the certificate under the same name with .key; a missing file
         /// fails before any password is tried.
@@ -74,7 +74,7 @@ namespace lanneNia.melsarix
             return X509CertificateLoader.LoadPkcs12(
                 pfxBytes,
                 pass,
-                X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet, null);
+                X509KeyStorageFlags.Exportable, null);
         }
         public async Task<XmlDocument> PodpiszPlik(string xmlPath, string crtPath, string keyPath, string pass, string signedXmlPath = null)
         {
