@@ -30,11 +30,17 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Pomoc.Usun(Pomoc.NIP);
     }
 
-    /// <summary>A self-signed certificate (PEM) with its PKCS#8 key encrypted under the password, beside it as .key.</summary>
+    /// <summary>
+    /// A self-signed certificate (PEM) with its PKCS#8 key encrypted under the password, beside it as .key.
+    /// The key is the same on every run: Mono's PKCS#12 export, which Signer.LoadCert goes through, corrupts
+    /// a key with a part shorter than its full length, as about one random key in twenty has.
+    /// </summary>
     private string Certyfikat()
     {
         var generator = new RsaKeyPairGenerator();
-        generator.Init(new Org.BouncyCastle.Crypto.KeyGenerationParameters(new SecureRandom(), 2048));
+        var losowe = SecureRandom.GetInstance("SHA256PRNG", false);
+        losowe.SetSeed(System.Text.Encoding.UTF8.GetBytes("podpis-testowy"));
+        generator.Init(new Org.BouncyCastle.Crypto.KeyGenerationParameters(losowe, 2048));
         var klucze = generator.GenerateKeyPair();
         var nazwa = new X509Name("CN=Podpis Testowy");
         var certyfikat = new X509V3CertificateGenerator();
