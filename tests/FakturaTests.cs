@@ -1,6 +1,7 @@
 using System.Security.Cryptography.Xml;
 using System.Xml;
 using KSeF.Client.Core.Models;
+using LanneNia.IO.FA_3;
 using LanneNia.Services;
 using LanneNia.UI;
 using lanneNia.melsarix;
@@ -99,6 +100,12 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Assert.Contains("Odbiorca: 7010002139", faktura.opis);
         Assert.Contains("1. Usługa programistyczna", faktura.opis);
         Assert.Equal(1230m, faktura.Fa.P_15);
+        Assert.Equal(DateTime.Today.AddDays(6), faktura.Fa.Platnosc.TerminPlatnosci.Termin);
+        Assert.Equal(TFormaPlatnosci.Item6, faktura.Fa.Platnosc.FormaPlatnosci);
+
+        Pomoc.Pole<TextBox>(okno, "eCenaNetto").Text = "1,50";
+        Pomoc.Wywolaj(okno, "bPrzygotujXML_Click", null, EventArgs.Empty);
+        Assert.Equal("0,35", Pomoc.Pole<TextBox>(okno, "eKwotaVAT").Text);
     }
 
     [Fact]

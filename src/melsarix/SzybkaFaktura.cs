@@ -88,10 +88,10 @@
               kwoty.Ilosc = eIlosc.Value;
               // Amounts are rounded per step, and gross is the sum of the already rounded parts,
               // so Brutto always equals Netto + Vat exactly. Example: 19.99 × 3 = 59.97 net, 59.97
-              // × 23 / 100 = 13.7931 → 13.79 VAT, 73.76 gross. Math.Round defaults to banker's
-              // rounding, so a half-cent midpoint goes to the even cent.
-              kwoty.Netto = Math.Round(kwoty.Cena * kwoty.Ilosc, 2);
-              kwoty.Vat = Math.Round(kwoty.Netto * 23 / 100, 2);
+              // × 23 / 100 = 13.7931 → 13.79 VAT, 73.76 gross. A half-cent midpoint goes up, as
+              // the tax rules round: 1.50 net gives 0.345 → 0.35 VAT.
+              kwoty.Netto = Math.Round(kwoty.Cena * kwoty.Ilosc, 2, MidpointRounding.AwayFromZero);
+              kwoty.Vat = Math.Round(kwoty.Netto * 23 / 100, 2, MidpointRounding.AwayFromZero);
               kwoty.Brutto = kwoty.Netto + kwoty.Vat;
               eKwotaVAT.Text = kwoty.Vat.ToString("0.00");
               eRazemNetto.Text = kwoty.Netto.ToString("0.00");
@@ -135,10 +135,11 @@
           }
 
           /// <summary>
-          /// Slashes, colons and '&gt;' become spaces so the invoice number can be part of a file
-          /// name. Example: NIP 1234567890 with number "A/12" gives "1234567890-A 12".
+          /// Characters that a file name cannot hold (slashes, colons, '&gt;' and the like) become
+          /// spaces so the invoice number can be part of a file name. Example: NIP 1234567890 with
+          /// number "A/12" gives "1234567890-A 12".
           /// </summary>
-          private string idFaktury => _profil.NIP + "-" + eNumerFaktury.Text.Replace("/", " ").Replace(":", " ").Replace(">", " ");
+          private string idFaktury => _profil.NIP + "-" + System.Text.RegularExpressions.Regex.Replace(eNumerFaktury.Text, @"[\\/:*?""<>|]", " ");
 
           private string plikOut => $"{_profil.Outbox}\\{idFaktury}-{eNipNabywcy.Text}.xml";
           private string plikSent => $"{_profil.Sent}\\{idFaktury}-{eNipNabywcy.Text}.xml";
@@ -188,6 +189,8 @@
               }
               catch (Exception exception)
               {
+                  // A file written before the failure is not left in the outbox to be sent.
+                  File.Delete(plikOut);
                   Const.ShowLog("Nie udało się zapisać pliku XML faktury KSEF.", exception.Message);
               }
           }
@@ -270,7 +273,12 @@
                           P_18A = TWybor1_2.Item2,
                           P_23 = TWybor1_2.Item2
                       },
-                      RodzajFaktury = TRodzajFaktury.VAT
+                      RodzajFaktury = TRodzajFaktury.VAT,
+                      Platnosc = new FakturaFaPlatnosc
+                      {
+                          TerminPlatnosci = new FakturaFaPlatnoscTerminPlatnosci { Termin = termin.Value },
+                          FormaPlatnosci = TFormaPlatnosci.Item6
+                      }
                   };
                   fak.Fa.FaWiersz.Add(new FakturaFaFaWiersz
                   {

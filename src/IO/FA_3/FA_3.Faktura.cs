@@ -51,6 +51,16 @@ namespace LanneNia.IO.FA_3 {
     }
 
     [System.SerializableAttribute()]
+    [System.ComponentModel.DescriptionAttribute("Forma płatności")]
+    [System.Xml.Serialization.XmlTypeAttribute("TFormaPlatnosci", Namespace="http://crd.gov.pl/wzor/2025/06/25/13775/")]
+    public enum TFormaPlatnosci {
+
+        [System.ComponentModel.DescriptionAttribute("Przelew")]
+        [System.Xml.Serialization.XmlEnumAttribute("6")]
+        Item6,
+    }
+
+    [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute("TNaglowek", Namespace="http://crd.gov.pl/wzor/2025/06/25/13775/")]
     public class TNaglowek {
@@ -303,6 +313,10 @@ namespace LanneNia.IO.FA_3 {
             private set { this._FaWiersz = value; }
         }
 
+        [System.Xml.Serialization.XmlElementAttribute("Platnosc")]
+        [System.ComponentModel.DescriptionAttribute("Warunki płatności")]
+        public FakturaFaPlatnosc Platnosc { get; set; }
+
         public FakturaFa() {
             this._FaWiersz = new System.Collections.ObjectModel.Collection<FakturaFaFaWiersz>();
         }
@@ -498,6 +512,29 @@ namespace LanneNia.IO.FA_3 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute("FakturaFaZamowienieZamowienieWiersz", AnonymousType=true, Namespace="http://crd.gov.pl/wzor/2025/06/25/13775/")]
     public class FakturaFaZamowienieZamowienieWiersz {
+    }
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("FakturaFaPlatnosc", AnonymousType=true, Namespace="http://crd.gov.pl/wzor/2025/06/25/13775/")]
+    public class FakturaFaPlatnosc {
+
+        [System.Xml.Serialization.XmlElementAttribute("TerminPlatnosci")]
+        public FakturaFaPlatnoscTerminPlatnosci TerminPlatnosci { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("FormaPlatnosci")]
+        [System.ComponentModel.DescriptionAttribute("Forma płatności")]
+        public TFormaPlatnosci FormaPlatnosci { get; set; }
+    }
+
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("FakturaFaPlatnoscTerminPlatnosci", AnonymousType=true, Namespace="http://crd.gov.pl/wzor/2025/06/25/13775/")]
+    public class FakturaFaPlatnoscTerminPlatnosci {
+
+        [System.Xml.Serialization.XmlElementAttribute("Termin", DataType="date")]
+        [System.ComponentModel.DescriptionAttribute("Termin płatności")]
+        public System.DateTime Termin { get; set; }
     }
 }
 
