@@ -123,6 +123,49 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Assert.All(bledy, b => Assert.True(b.Item1 > 0 && b.Item2 > 0));
     }
 
+    /// <summary>Runs what an awaited handler posts back on the thread that pumps the window, as the program's own thread does.</summary>
+    private sealed class WatekOkna : SynchronizationContext
+    {
+        private readonly System.Collections.Concurrent.ConcurrentQueue<(SendOrPostCallback, object)> kolejka = new();
+        public override void Post(SendOrPostCallback d, object state) => kolejka.Enqueue((d, state));
+        public bool Czeka => !kolejka.IsEmpty;
+        public void Wykonaj()
+        {
+            while (kolejka.TryDequeue(out var wpis)) wpis.Item1(wpis.Item2);
+        }
+    }
+
+    [Fact]
+    public void Validation_window_lists_the_elements_and_errors_that_its_worker_thread_finds()
+    {
+        var profil = Pomoc.Profil(Pomoc.NIP);
+        var dobra = File.ReadAllText(Pomoc.Faktura(profil, Pomoc.NIP, "V/2"));
+        var plik = Plik("bez-p2.xml", System.Text.RegularExpressions.Regex.Replace(dobra, "<P_2>.*</P_2>", ""));
+        var okno = new WalidacjaXML();
+        okno.Show();
+        Pomoc.Pole<TextBox>(okno, "plikXML").Text = plik;
+        var kontekst = SynchronizationContext.Current;
+        var watekOkna = new WatekOkna();
+        SynchronizationContext.SetSynchronizationContext(watekOkna);
+        // While the validation runs, as on Windows under a debugger: a control touched from another thread throws.
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            Pomoc.Wywolaj(okno, "bWaliduj_Click", null, EventArgs.Empty);
+            for (int i = 0; i < 300 && !watekOkna.Czeka; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            Control.CheckForIllegalCrossThreadCalls = false;
+            using (Pomoc.Odpowiedz(f => f.GetType().Name == "MessageBoxForm", komunikat => komunikat.Close())) watekOkna.Wykonaj();
+        }
+        finally
+        {
+            Control.CheckForIllegalCrossThreadCalls = false;
+            SynchronizationContext.SetSynchronizationContext(kontekst);
+        }
+
+        Assert.Contains("linia 2 poz. 2 - [0] - Faktura", Pomoc.Pole<ListBox>(okno, "lbWynik").Items.Cast<string>());
+        Assert.Matches(@"\[\d+/\d+\] ", Pomoc.Pole<TextBox>(okno, "eBledy").Text);
+    }
+
     [Fact]
     public async Task Signer_signs_a_file_with_the_certificate_and_its_encrypted_key()
     {

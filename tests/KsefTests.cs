@@ -87,7 +87,11 @@ public class KsefTests : IDisposable
         Assert.True(await profil.SprawdzStatusSesji());
         Assert.Equal(100, profil.statusSesji.Status.Code);
         Assert.Equal(0, profil.statusSesji.InvoiceCount);
+        var okno = new StatusSesji(profil, profil.sesja, profil.statusSesji);
+        Pomoc.Wywolaj(okno, "StatusSesji_Load", null, EventArgs.Empty);
         await Wyslij(profil, Pomoc.Faktura(profil, Pomoc.NIP, "S/" + Guid.NewGuid().ToString("N")));
+        Pomoc.Wywolaj(okno, "bOdswiezStatus_Click", null, EventArgs.Empty);
+        await Pomoc.Czekaj(() => Pomoc.Pole<TextBox>(okno, "eInvoices").Text == "1");
 
         Assert.True(await profil.ZakonczSesje(profil.sesja.ReferenceNumber));
 
@@ -111,6 +115,21 @@ public class KsefTests : IDisposable
         Assert.True(File.Exists(wynik.plikSent));
         Assert.Equal(Path.GetFullPath(Defs.plikStatusuWysylki(profil.Outbox, wynik.plikSent)), Path.GetFullPath(wynik.plikJson));
         Assert.True(File.Exists(wynik.plikJson));
+    }
+
+    [Fact]
+    public async Task Send_window_deletes_a_file_that_does_not_read_as_an_invoice()
+    {
+        var profil = await Pomoc.Zalogowany(Pomoc.NIP);
+        var plik = profil.Outbox + "\\zly.xml";
+        File.WriteAllText(plik, "to nie jest faktura");
+        var okno = new WysylkaFaktur(profil, null);
+        var pozycja = Pomoc.Pole<ListView>(okno, "lv").Items.Cast<ListViewItem>().Single(i => i.Text == "zly.xml");
+        using (Pomoc.OdpowiedzTak()) Pomoc.Wywolaj(okno, "lv_ItemSelectionChanged", null, new ListViewItemSelectionChangedEventArgs(pozycja, pozycja.Index, true));
+
+        using (Pomoc.OdpowiedzTak()) Pomoc.Wywolaj(okno, "bUsun_Click", null, EventArgs.Empty);
+
+        Assert.False(File.Exists(plik));
     }
 
     [Fact]
@@ -198,5 +217,9 @@ public class KsefTests : IDisposable
         Assert.Contains(numer, log.Text);
         Assert.Contains(profil.loginReference, log.Text);
         Assert.Equal(4, Directory.GetFiles(profil.Folder, "*.json").Length);
+
+        var bezDostepu = new QuickKsefForm(Pomoc.Profil(Pomoc.NIP2));
+        Pomoc.Wywolaj(bezDostepu, "bSesjeOnline_Click", null, EventArgs.Empty);
+        Assert.Contains("Profil musi zawierać token dostępu", Pomoc.Pole<TextBox>(bezDostepu, "txtLog").Text);
     }
 }

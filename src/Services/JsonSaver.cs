@@ -23,14 +23,14 @@ namespace LanneNia.Services
             // sprawdza ile zdarzeń jest już zapisane, żeby ustalić numer kolejny
             var existingFiles = Directory.GetFiles(_dir, "*.json");
             // The next number is the count of .json files in _dir plus one, so three files give
-            // 0004.
+            // 0004; a number a file already holds is passed over.
             int count = existingFiles.Length + 1;
             string namePart = string.IsNullOrEmpty(prefix) ? "" : prefix + "_";
             // For the prefix "faktura" the name becomes idPliku-faktura_0004.json.
-            string file = $"{_dir}\\{profil.idPliku}-{namePart}{count:0000}.json";
+            string file;
+            while (File.Exists(file = $"{_dir}\\{profil.idPliku}-{namePart}{count:0000}.json")) count++;
             // A null object is written as {}.
             string json = JsonConvert.SerializeObject(obj ?? new { }, Formatting.Indented);
-            // Overwrites any existing file with the same name.
             File.WriteAllText(file, json);
             return (file);
         }

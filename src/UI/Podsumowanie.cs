@@ -71,7 +71,7 @@ namespace LanneNia.UI
             string? adres = e.Link?.LinkData as string;
             if (adres is null)
                 return;
-            if (Regex.IsMatch(adres, @"[0-9,\s]+"))
+            if (Regex.IsMatch(adres, @"^[0-9,\s]+$"))
                 adres = adres.Replace("\u00A0", "");
             Clipboard.SetText(adres);
         }

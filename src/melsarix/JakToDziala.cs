@@ -30,9 +30,10 @@ namespace lanneNia.melsarix
         {
             if (e.IsSuccess){
                 var vp = virtualPath(_pdf);
-                if (string.IsNullOrEmpty(vp))
+                if (string.IsNullOrEmpty(vp)){
                     MessageBox.Show($"Nie znalazłem pliku instrukcji.\n{_pdf}", "Problem", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                else
+                    Close();
+                }else
                     webView21.CoreWebView2.Navigate(vp);
             }else{
                 Cursor.Current = Cursors.Default;

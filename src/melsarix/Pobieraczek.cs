@@ -29,6 +29,10 @@ namespace lanneNia.melsarix;
 public class Pobieraczek
     {
         private TProfil profil;
+        /// <summary>
+        /// Kept from the export request, whose parts only this data decrypts.
+        /// </summary>
+        private EncryptionData exportEncryption;
 
         public Pobieraczek(TProfil _profil)
         {
@@ -45,7 +49,7 @@ public class Pobieraczek
             // The refresh runs before GetEncryptionData so the encryption info sent with this
             // request is read after a refresh.
             await profil.adapter.API.cryptographyService.ForceRefreshAsync(CancellationToken.None);
-            var exportEncryption = profil.adapter.API.cryptographyService.GetEncryptionData();
+            exportEncryption = profil.adapter.API.cryptographyService.GetEncryptionData();
 
             // Invoices are matched by permanent storage date, not issue date.
             InvoiceQueryFilters filters = new()

@@ -103,25 +103,32 @@ namespace lanneNia.melsarix
 
         private async void bSesjeOnline_Click(object sender, EventArgs e)
         {
-            // This check runs before the _adapter check, so a missing token throws even without an
-            // adapter. The exception leaves this async void handler rather than reaching a caller.
-            if (profil.accessToken == null)
+            try
             {
-                throw new InvalidOperationException(
-                   "Nie mogę pobrać uprawnień. Profil musi zawierać token dostępu");
+                // This check runs before the _adapter check, so a missing token is logged even without
+                // an adapter. Errors are logged like those of the other reads.
+                if (profil.accessToken == null)
+                {
+                    throw new InvalidOperationException(
+                       "Nie mogę pobrać uprawnień. Profil musi zawierać token dostępu");
+                }
+                if (_adapter == null) return;
+                string continuationToken = "";
+                // Only one request of up to 50 sessions is made, with an empty continuation token.
+                KSeF.Client.Core.Models.Sessions.ActiveSessions.AuthenticationListResponse res =
+                    await _adapter.API.ksefClient.GetActiveSessions(
+                        accessToken: profil.accessToken.Token,
+                        pageSize: 50,
+                        continuationToken: continuationToken
+                        );
+                var json = Newtonsoft.Json.JsonConvert.SerializeObject(res, Newtonsoft.Json.Formatting.Indented);
+                Log("Sesje online:\n" + json);
+                profil.SaveJson(json, "sesje_online");
             }
-            if (_adapter == null) return;
-            string continuationToken = "";
-            // Only one request of up to 50 sessions is made, with an empty continuation token.
-            KSeF.Client.Core.Models.Sessions.ActiveSessions.AuthenticationListResponse res =
-                await _adapter.API.ksefClient.GetActiveSessions(
-                    accessToken: profil.accessToken.Token,
-                    pageSize: 50,
-                    continuationToken: continuationToken
-                    );
-            var json = Newtonsoft.Json.JsonConvert.SerializeObject(res, Newtonsoft.Json.Formatting.Indented);
-            Log("Sesje online:\n" + json);
-            profil.SaveJson(json, "sesje_online");
+            catch (Exception ex)
+            {
+                Log("Błąd: " + ex.ToString() + ex.Message);
+            }
         }
 
         protected override void Dispose(bool disposing)

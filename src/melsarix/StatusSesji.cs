@@ -8,7 +8,7 @@ public partial class StatusSesji : Form
 {
     private readonly TProfil profil;
     private readonly OpenOnlineSessionResponse sesja;
-    private readonly SessionStatusResponse statusSesji;
+    private SessionStatusResponse statusSesji;
     public StatusSesji(TProfil _profil, OpenOnlineSessionResponse _sesja , SessionStatusResponse _statusSesji)
     {
         InitializeComponent();
@@ -55,7 +55,7 @@ public partial class StatusSesji : Form
                     // Keeps the page object with its row.
                     i.Tag = p;
                     i.SubItems.Add(p.DownloadUrl.ToString());
-                    i.SubItems.Add(p.DownloadUrlExpirationDate.Date.ToString("yyyy-MM-dd HH:mm:ss"));
+                    i.SubItems.Add(p.DownloadUrlExpirationDate.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 lv.EndUpdate();
                 lv.Visible = true;
@@ -80,6 +80,9 @@ public partial class StatusSesji : Form
         if ( !OK || profil.statusSesji == null || profil.sesja == null)
             bOdswiezStatus.Text = "Nie ma informacji.";
         else
+        {
+            statusSesji = profil.statusSesji;
             PokazStatus();
+        }
     }
 }

@@ -463,9 +463,11 @@ namespace lanneNia.melsarix {
             Cursor.Current = Cursors.WaitCursor;
             try {
                 // Files are numbered by the count of .json files already in the folder plus one.
-                // With 3 existing files the name ends with -0004.json.
+                // With 3 existing files the name ends with -0004.json; a number a file already
+                // holds is passed over.
                 int i = Directory.GetFiles(Folder, "*.json").Length + 1;
-                string fileName = $"{Folder}\\{idPliku}-{typ}-{i:0000}.json";
+                string fileName;
+                while (File.Exists(fileName = $"{Folder}\\{idPliku}-{typ}-{i:0000}.json")) i++;
                 File.WriteAllText(fileName, json);
             }
             catch (Exception ex) { Const.ShowLog("Problem z zapisaniem pliku JSON " + typ + ".\n" + ex.Message); }

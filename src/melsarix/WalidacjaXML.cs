@@ -30,6 +30,7 @@ namespace lanneNia.melsarix
         /// </summary>
         private void Postep(string text, int? line, int? pos, int? Depth = null)
         {
+            if (InvokeRequired) { Invoke(new Validator.OnPostep(Postep), text, line, pos, Depth); return; }
             if (line.HasValue && pos.HasValue)
                 lbWynik.Items.Add($"linia {line} poz. {pos} - [{Depth}] - {text}");
             else
@@ -37,10 +38,12 @@ namespace lanneNia.melsarix
         }
         private void Uwaga(string text, int? line, int? pos, int? Depth = null)
         {
+            if (InvokeRequired) { Invoke(new Validator.OnPostep(Uwaga), text, line, pos, Depth); return; }
             lbWynik.Items.Add($"[uwaga - {line}/{pos}] {text}");
         }
         private void Blad(string text, int? line, int? pos, int? Depth = null)
         {
+            if (InvokeRequired) { Invoke(new Validator.OnPostep(Blad), text, line, pos, Depth); return; }
             // Each error goes after a newline, so the box starts with an empty line.
             eBledy.Text = eBledy.Text + Environment.NewLine + $"[{line}/{pos}] {text}";
         }
@@ -62,7 +65,8 @@ namespace lanneNia.melsarix
             var extra = Directory.GetFiles(exeDir, "*.xsd")
                 .Where(p => !string.Equals(Path.GetFullPath(p), mainFull, StringComparison.OrdinalIgnoreCase))
                 .ToArray();
-            // Validation runs on a pool thread so the dialog stays responsive while it waits.
+            // Validation runs on a pool thread so the dialog stays responsive while it waits; the
+            // callbacks hand their results over to the dialog's thread.
             var wynik = await Task.Run(() => Validator.WalidujXml(plikXML.Text, plikXSD.Text, extra, Postep, Blad, Uwaga));
             Const.ShowLog(Const.Linie(
             [

@@ -148,7 +148,7 @@ namespace lanneNia.melsarix
 
 		private async void bWyloguj_Click(object sender, EventArgs e)
 		{
-			if (profil == null) return; await profil.Wyloguj(); Refill();
+			if (profil == null) return; await profil.Wyloguj(); SprawdzStatusWatchera(); Refill();
 		}
 
 		private async void bZaloguj_Click(object sender, EventArgs e)
@@ -220,6 +220,8 @@ namespace lanneNia.melsarix
 			if (profil == null) return;
 			if (profil.sesja == null) return;
 			await profil.ZakonczSesje(profil.sesja.ReferenceNumber);
+			// bez sesji nie szukamy faktur
+			SprawdzStatusWatchera();
 			Refill();
 		}
 

@@ -151,7 +151,8 @@ namespace lanneNia.melsarix {
         }
 
         private void bUsun_Click(object sender, EventArgs e) {
-            if (itemSel == null || itemSel.Tag == null || File.Exists(itemSel.Tag as string) == false || faktura == null) return;
+            // A file that does not read as an invoice can be deleted too.
+            if (itemSel == null || itemSel.Tag == null || File.Exists(itemSel.Tag as string) == false) return;
 
             string plik = (itemSel.Tag as string)!;
             if (!File.Exists(plik)) return;
