@@ -81,10 +81,10 @@ public class melsarixREG : IDisposable
         catch { return false; }
     }
 
-    public lanneNia.melsarix.creepyLimit ReadLimPack(string prefix)
+    public lanneNia.melsarix.apiRateLimit ReadLimPack(string prefix)
     {
         // Prefix "X" reads "X_PerHour", "X_PerMinute" and "X_PerSecond"; missing values read as 0.
-        lanneNia.melsarix.creepyLimit lim = new lanneNia.melsarix.creepyLimit
+        lanneNia.melsarix.apiRateLimit lim = new lanneNia.melsarix.apiRateLimit
         {
             PerHour = ReadInt(prefix + "_PerHour"),
             PerMinute = ReadInt(prefix + "_PerMinute"),
@@ -94,7 +94,7 @@ public class melsarixREG : IDisposable
         return lim;
     }
 
-    public void WriteLimPack(string prefix, lanneNia.melsarix.creepyLimit lim)
+    public void WriteLimPack(string prefix, lanneNia.melsarix.apiRateLimit lim)
     {
         WriteInt(prefix + "_PerHour", lim.PerHour);
         WriteInt(prefix + "_PerMinute", lim.PerMinute);

@@ -260,7 +260,7 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Pomoc.Usun(Pomoc.NIP);
         using (var reg = new melsarixREG($@"Software\MELSARIX\KSEF\Profil\{Pomoc.NIP}"))
         {
-            reg.WriteLimPack("OnlineSession", new creepyLimit { PerSecond = 1, PerMinute = 30, PerHour = 120 });
+            reg.WriteLimPack("OnlineSession", new apiRateLimit { PerSecond = 1, PerMinute = 30, PerHour = 120 });
             var limit = reg.ReadLimPack("OnlineSession");
             Assert.Equal((1, 30, 120), (limit.PerSecond, limit.PerMinute, limit.PerHour));
             Assert.Equal(0, reg.ReadLimPack("Brak").PerHour);

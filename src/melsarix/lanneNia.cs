@@ -13,21 +13,21 @@ namespace lanneNia.melsarix
 	public class apiRateLimitsJson
 	{
 		public bool? _swieze;
-		public creepyLimit? OnlineSession { get; set; }
-		public creepyLimit? BatchSession { get; set; }
-		public creepyLimit? InvoiceSend { get; set; }
-		public creepyLimit? InvoiceStatus { get; set; }
-		public creepyLimit? SessionList { get; set; }
-		public creepyLimit? SessionInvoiceList { get; set; }
-		public creepyLimit? SessionMisc { get; set; }
-		public creepyLimit? InvoiceMetadata { get; set; }
-		public creepyLimit? InvoiceExport { get; set; }
-		public creepyLimit? InvoiceExportStatus { get; set; }
-		public creepyLimit? InvoiceDownload { get; set; }
-		public creepyLimit? Other { get; set; }
+		public apiRateLimit? OnlineSession { get; set; }
+		public apiRateLimit? BatchSession { get; set; }
+		public apiRateLimit? InvoiceSend { get; set; }
+		public apiRateLimit? InvoiceStatus { get; set; }
+		public apiRateLimit? SessionList { get; set; }
+		public apiRateLimit? SessionInvoiceList { get; set; }
+		public apiRateLimit? SessionMisc { get; set; }
+		public apiRateLimit? InvoiceMetadata { get; set; }
+		public apiRateLimit? InvoiceExport { get; set; }
+		public apiRateLimit? InvoiceExportStatus { get; set; }
+		public apiRateLimit? InvoiceDownload { get; set; }
+		public apiRateLimit? Other { get; set; }
 	}
 
-	public class creepyLimit
+	public class apiRateLimit
 	{
 		public int PerSecond { get; set; }
 		public int PerMinute { get; set; }
