@@ -188,7 +188,7 @@ public class FakturaTests : IClassFixture<BialaListaSerwer>, IDisposable
         Pomoc.Pole<TextBox>(okno, "ePlikPK").Text = Path.ChangeExtension(crt, ".key");
         Pomoc.Pole<TextBox>(okno, "eHaslo").Text = Haslo;
 
-        Pomoc.Wywolaj(okno, "button1_Click", null, EventArgs.Empty);
+        Pomoc.Wywolaj(okno, "bWczytajCert_Click", null, EventArgs.Empty);
         Assert.Contains("Jest prawidłowy klucz prywatny", Pomoc.Pole<TextBox>(okno, "mCert").Text);
 
         using (Pomoc.Odpowiedz(f => f.GetType().Name == "DialogForm", wybor =>

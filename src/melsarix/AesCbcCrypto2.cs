@@ -9,10 +9,10 @@ namespace lanneNia.melsarix {
     public static class AesCbcCrypto2 {
         private static byte[] CreateAes128KeyBytes(string keyString) {
             // ✅ SHA256 jako HEX
-            string md5Hex = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(keyString)));
+            string sha256Hex = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(keyString)));
 
             // ✅ bierz pierwszych 32 znaki (16 bajtów)
-            string keyHex = md5Hex.Substring(0, 32);
+            string keyHex = sha256Hex.Substring(0, 32);
 
             // ✅ konwersja HEX → bytes
             byte[] keyBytes = new byte[16];

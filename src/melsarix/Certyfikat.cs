@@ -82,7 +82,7 @@ public class Certyfikat : Form
     }
 
 
-    private void button1_Click(object sender, EventArgs e)
+    private void bWczytajCert_Click(object sender, EventArgs e)
     {
         if (!File.Exists(ePlikCert.Text))
             Const.Err(Const.Linie("Nie znaleziono pliku certyfikatu.", ePlikCert.Text));
@@ -257,7 +257,7 @@ public class Certyfikat : Form
         bWczytajCert.TabIndex = 2;
         bWczytajCert.Text = "Wczytaj certyfikat";
         bWczytajCert.UseVisualStyleBackColor = false;
-        bWczytajCert.Click += button1_Click;
+        bWczytajCert.Click += bWczytajCert_Click;
         // 
         // ePlikPK
         // 

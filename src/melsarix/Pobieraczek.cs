@@ -76,7 +76,7 @@ public class Pobieraczek
             return response;
         }
 
-        private async Task<InvoiceExportStatusResponse> WaitForExportCompletionAsync(string referenceNumber)
+        private async Task<InvoiceExportStatusResponse> GetExportStatusAsync(string referenceNumber)
         {
             // Makes a single status request; any waiting or retrying is left to the caller.
             return await this.profil.adapter.API.ksefClient.GetInvoiceExportStatusAsync(referenceNumber, this.profil.accessToken?.Token, CancellationToken.None);

@@ -65,22 +65,22 @@ namespace lanneNia.melsarix {
 
         // encryptionData i sesja w ofercie KSeF (z generacją i zapamiętaniem w REGISTRY)
         // ============================================
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)] private EncryptionData cn = null;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] private EncryptionData fEncryptionData = null;
         private EncryptionData encryptionData {
-            get { return cn; }
+            get { return fEncryptionData; }
             // Every assignment persists at once. Null deletes the four registry values, and a
             // value writes the cipher key and IV as Base64.
-            set { cn = value; zapiszEncData(cn); }
+            set { fEncryptionData = value; zapiszEncData(fEncryptionData); }
         }
-        private void zapiszEncData(EncryptionData _field) {
+        private void zapiszEncData(EncryptionData _encData) {
             using (melsarixREG melsarixRegistry = new melsarixREG(regPath)) {
-                if (_field == null) { melsarixRegistry.Delete("encCiph"); melsarixRegistry.Delete("encKey");
+                if (_encData == null) { melsarixRegistry.Delete("encCiph"); melsarixRegistry.Delete("encKey");
                     melsarixRegistry.Delete("encSymmKey"); melsarixRegistry.Delete("encIV"); }
                 else {
-                    melsarixRegistry.WriteString("encCiph", Convert.ToBase64String(_field.CipherIv));
-                    melsarixRegistry.WriteString("encKey", Convert.ToBase64String(_field.CipherKey));
-                    melsarixRegistry.WriteString("encSymmKey", _field.EncryptionInfo.EncryptedSymmetricKey);
-                    melsarixRegistry.WriteString("encIV", _field.EncryptionInfo.InitializationVector); }
+                    melsarixRegistry.WriteString("encCiph", Convert.ToBase64String(_encData.CipherIv));
+                    melsarixRegistry.WriteString("encKey", Convert.ToBase64String(_encData.CipherKey));
+                    melsarixRegistry.WriteString("encSymmKey", _encData.EncryptionInfo.EncryptedSymmetricKey);
+                    melsarixRegistry.WriteString("encIV", _encData.EncryptionInfo.InitializationVector); }
             }
         }
 

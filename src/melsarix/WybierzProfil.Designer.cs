@@ -410,7 +410,7 @@ namespace lanneNia.melsarix
 			trayMenu.Items.AddRange(new ToolStripItem[] { miProgram, toolStripSeparator3, miNazwaProfilu, miStatusProfilu, miDostepDo, miOdswiezDostep, toolStripSeparator1, miStatusSesji, miFakturyOczekujace, miWyslijFaktury, toolStripSeparator2, zamknijToolStripMenuItem });
 			trayMenu.Name = "trayMenu";
 			trayMenu.Size = new Size(181, 220);
-			trayMenu.Opening += contextMenuStrip1_Opening;
+			trayMenu.Opening += trayMenu_Opening;
 			// 
 			// miProgram
 			// 

@@ -68,7 +68,7 @@ namespace lanneNia.melsarix
 			InitializeComponent();
 			// The window handle is kept in the registry only while it exists, and HandleDestroyed
 			// removes it again.
-			HandleCreated += cp;
+			HandleCreated += WybierzProfil_HandleCreated;
 			HandleDestroyed += (_, _) =>
 			{
 				if (Const.trayIcon!=null) Const.trayIcon.Visible = false;
@@ -251,7 +251,7 @@ namespace lanneNia.melsarix
 			Close();
 		}
 
-		private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
+		private void trayMenu_Opening(object sender, CancelEventArgs e)
 		{
 			// Menu texts are rebuilt on every opening, so they show the state at that moment.
 			miProgram.Text = Const.Slowa([Const.appNazwa, "- automatyczna wysyłka faktur do KSEF"]);
@@ -304,7 +304,7 @@ namespace lanneNia.melsarix
 			Const.TrayInfo(["Widzę, że pojawiła się nowa faktura do wysyłki.", Path.GetFileName(e.Name), lbIleFakturCzeka.Text]);
 		}
 
-		void cp(object? s, EventArgs e)
+		void WybierzProfil_HandleCreated(object? s, EventArgs e)
 		{
 			// On the first handle creation Load has not yet run, so the shared tray icon may still
 			// be null here.
