@@ -9,12 +9,12 @@ public static class Const
 	public const string programRegPath = @"Software\MELSARIX\lanneNia";
 
 	/// <summary>
-	/// werAA is a const, so it already has its value here even though it is declared below; the
+	/// wersja is a const, so it already has its value here even though it is declared below; the
 	/// title reads "lanneNia [1580] - Jak Zawsze KSEF".
 	/// </summary>
-	public static readonly string appNazwa = $"lanneNia [{werAA}] - Jak Zawsze KSEF";
+	public static readonly string appNazwa = $"lanneNia [{wersja}] - Jak Zawsze KSEF";
 
-	public const int werAA = 1580;
+	public const int wersja = 1580;
 	public static readonly Color zolty_365 = Color.FromArgb(255, 214, 74);
 	public static readonly Color zielony_ciemny_365 = Color.FromArgb(76, 93, 0);
 	public static readonly Color zielony_jasny_365 = Color.FromArgb(185, 208, 91);
@@ -91,13 +91,13 @@ public static class Const
 	}
 
 	/// <summary>
-	/// Each entry is one line of tab-separated fields: timestamp, werAA, text.
+	/// Each entry is one line of tab-separated fields: timestamp, wersja, text.
 	/// </summary>
 	public static void Loguj(string tresc)
 	{
 		// CR and LF in the text become spaces, so one entry can never span several log lines.
 		tresc = tresc.Replace("\r", " ").Replace("\n", " ");
-		File.AppendAllText(plikLog, Slowa(TSeparator.TAB, DateTime.Now.ToString(("yyyy-MM-dd HH:mm:ss")), werAA.ToString(), tresc) + RN);
+		File.AppendAllText(plikLog, Slowa(TSeparator.TAB, DateTime.Now.ToString(("yyyy-MM-dd HH:mm:ss")), wersja.ToString(), tresc) + RN);
 	}
 
 	/// <summary>

@@ -41,7 +41,7 @@ public static class Const {
 
     static Const() {
         mf = new();
-        appNazwa = $"lanneNia {werAA}";
+        appNazwa = $"lanneNia {wersja}";
 
         exeDir = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) ?? "";
         var s = $"{exeDir}\\logi";
@@ -62,7 +62,7 @@ public static class Const {
     /// </summary>
     public static void Loguj(string tresc) {
         tresc = tresc.Replace("\r", SPACJA).Replace("\n", SPACJA);
-        System.IO.File.AppendAllText(plikLog, Slowa(TSeparator.TAB, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), werAA.ToString(), tresc) + RN);
+        System.IO.File.AppendAllText(plikLog, Slowa(TSeparator.TAB, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), wersja.ToString(), tresc) + RN);
     }
 
     /// <summary>
@@ -131,7 +131,7 @@ public static class Const {
         MessageBox.Show(Slowa(TSeparator.RN, tresc), appNazwa, MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
 
-    public const int werAA = 1590;
+    public const int wersja = 1590;
     public static readonly Color zolty_365 = Color.FromArgb(255, 214, 74);       // #FFD64A
     public static readonly Color zielony_ciemny_365 = Color.FromArgb(76, 93, 0);      // #4C5D00
     public static readonly Color zielony_jasny_365 = Color.FromArgb(185, 208, 91);    // #B9D05B
