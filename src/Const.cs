@@ -97,7 +97,7 @@ public static class Const
 	{
 		// CR and LF in the text become spaces, so one entry can never span several log lines.
 		tresc = tresc.Replace("\r", " ").Replace("\n", " ");
-		File.AppendAllText(plikLog, Slowa(TSeparator.TAB, DateTime.Now.ToString(("yyyy-MM-dd HH:mm:ss")), wersja.ToString(), tresc) + RN);
+		File.AppendAllText(plikLog, Slowa(TSeparator.TAB, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), wersja.ToString(), tresc) + RN);
 	}
 
 	/// <summary>

@@ -171,7 +171,7 @@ namespace lanneNia.melsarix
                 {
                     var ser = new XmlSerializer(typeof(fakturaXML));
                     Error = null;
-                    return (fakturaXML)(ser.Deserialize((Stream)f) ?? throw new Exception("Nie udało się odczytać faktury z pliku XML."));
+                    return (fakturaXML)(ser.Deserialize(f) ?? throw new Exception("Nie udało się odczytać faktury z pliku XML."));
                 }
             }
             catch (Exception ex)

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using System.Text.Json;
 
 namespace lanneNia.melsarix {
-    using KSeF.Client.Core.Interfaces.Clients;
     using System.Net.Http.Json;
     using System.Windows.Forms;
 
@@ -223,7 +222,7 @@ namespace lanneNia.melsarix {
             if (string.IsNullOrEmpty(nrSesji) || string.IsNullOrEmpty(nrFaktury)) return;
             try
             {
-                var res = await ((ISessionStatusClient)profil.adapter.API.ksefClient)
+                var res = await profil.adapter.API.ksefClient
                     .GetSessionInvoiceUpoByReferenceNumberAsync(nrSesji, nrFaktury, profil.accessToken.Token);
                 // The text is shown before it is saved, so a failed write still leaves the
                 // downloaded UPO on screen.
