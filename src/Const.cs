@@ -168,9 +168,8 @@ public static class Const
 	/// </summary>
 	public static bool ShowYesNo(string pytanie, bool defNo = false)
 	{
-		bool result = DialogResult.Yes == MessageBox.Show(pytanie, appNazwa + " - pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
+		return DialogResult.Yes == MessageBox.Show(pytanie, appNazwa + " - pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
 			defNo ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1);
-		return result;
 	}
 }
 

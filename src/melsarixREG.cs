@@ -84,14 +84,12 @@ public class melsarixREG : IDisposable
     public lanneNia.melsarix.apiRateLimit ReadLimPack(string prefix)
     {
         // Prefix "X" reads "X_PerHour", "X_PerMinute" and "X_PerSecond"; missing values read as 0.
-        lanneNia.melsarix.apiRateLimit lim = new lanneNia.melsarix.apiRateLimit
+        return new lanneNia.melsarix.apiRateLimit
         {
             PerHour = ReadInt(prefix + "_PerHour"),
             PerMinute = ReadInt(prefix + "_PerMinute"),
             PerSecond = ReadInt(prefix + "_PerSecond")
         };
-
-        return lim;
     }
 
     public void WriteLimPack(string prefix, lanneNia.melsarix.apiRateLimit lim)

@@ -32,7 +32,6 @@ public static class AesCbcCrypto {
         return algo.CreateSymmetricKey(keyBuffer);
     }
     public static string Encrypt(string plainText, string keyString) {
-        var algo = SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithmNames.AesCbcPkcs7);
         var key = CreateKey(keyString);
 
         var plainBuffer = CryptographicBuffer.ConvertStringToBinary(plainText, BinaryStringEncoding.Utf8);

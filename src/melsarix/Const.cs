@@ -206,9 +206,8 @@ public static class Const {
     /// Zadaje pytanie i zwraca odpowiedź boolowską.
     /// </summary>
     public static bool ShowYesNo(string pytanie, bool defNo = false) {
-        var wynik = MessageBox.Show(pytanie, appNazwa + " - pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
+        return MessageBox.Show(pytanie, appNazwa + " - pytanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                defNo ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1) == DialogResult.Yes;
-        return wynik;
     }
 
     /// <summary>

@@ -143,8 +143,7 @@ namespace lanneNia.melsarix {
                 return null;
             try{
                 var json = File.ReadAllText(plik);
-                var wf = JsonConvert.DeserializeObject<TWyslijFaktureRes>(json);
-                return wf;
+                return JsonConvert.DeserializeObject<TWyslijFaktureRes>(json);
             }
             catch (Exception)
             {

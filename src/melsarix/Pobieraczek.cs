@@ -71,9 +71,7 @@ public class Pobieraczek
             };
 
             // A missing access token is passed on as null rather than failing here.
-            var response = await this.profil.adapter.API.ksefClient.ExportInvoicesAsync(request, this.profil.accessToken?.Token, CancellationToken.None);
-
-            return response;
+            return await this.profil.adapter.API.ksefClient.ExportInvoicesAsync(request, this.profil.accessToken?.Token, CancellationToken.None);
         }
 
         private async Task<InvoiceExportStatusResponse> GetExportStatusAsync(string referenceNumber)

@@ -73,11 +73,9 @@ namespace lanneNia.melsarix
             try
             {
                 // Pobranie metadanych faktur z ostatnich trzech miesięcy.
-                DateTime now = DateTime.Now;
                 // From is three months back plus one day, local time with the time of day kept.
                 // For example, 31 May gives 28 Feb (29 in a leap year), then 1 Mar.
-                now = now.AddMonths(-3);
-                var from = now.AddDays(1);
+                var from = DateTime.Now.AddMonths(-3).AddDays(1);
                 int pageSize = 250;
 
                 // Only one request of up to 250 entries is made here.
@@ -113,13 +111,12 @@ namespace lanneNia.melsarix
                        "Nie mogę pobrać uprawnień. Profil musi zawierać token dostępu");
                 }
                 if (_adapter == null) return;
-                string continuationToken = "";
                 // Only one request of up to 50 sessions is made, with an empty continuation token.
                 KSeF.Client.Core.Models.Sessions.ActiveSessions.AuthenticationListResponse res =
                     await _adapter.API.ksefClient.GetActiveSessions(
                         accessToken: profil.accessToken.Token,
                         pageSize: 50,
-                        continuationToken: continuationToken
+                        continuationToken: ""
                         );
                 var json = Newtonsoft.Json.JsonConvert.SerializeObject(res, Newtonsoft.Json.Formatting.Indented);
                 Log("Sesje online:\n" + json);

@@ -333,10 +333,9 @@
 
           private void SzybkaFaktura_Load(object sender, EventArgs e)
           {
-              var n = 1;
               // The default sequence number is always 1. If it is already used, Sprawdz marks the
               // field yellow and the user must change it.
-              eNumerFaktury.Text = $"{_profil.IdSrodowiska}/{n}/{DateTime.Now.Month}/{DateTime.Now.Year}";
+              eNumerFaktury.Text = $"{_profil.IdSrodowiska}/1/{DateTime.Now.Month}/{DateTime.Now.Year}";
               eDataWystawienia.Text = DateTime.Now.ToString("yyyy-MM-dd");
               eDataSprzedazy.Text = DateTime.Now.ToString("yyyy-MM-dd");
               Sprawdz();

@@ -566,8 +566,7 @@ namespace lanneNia.melsarix {
                             $"Trzeba odczekać {fBanned?.RecommendedDelay.Days} dni, {fBanned?.RecommendedDelay.Hours} godz, {fBanned?.RecommendedDelay.Minutes} min, {fBanned?.RecommendedDelay.Seconds} " + 
                             $@"sek." +
                             $"Możesz spróbować po {fBanned?.RecommendedDelay.TotalSeconds} sekundach.");
-                        string blad = JsonConvert.SerializeObject(fBanned);
-                        Const.Loguj(blad);
+                        Const.Loguj(JsonConvert.SerializeObject(fBanned));
                     }
                 }
             }
@@ -583,8 +582,7 @@ namespace lanneNia.melsarix {
                     Const.ShowLog("Nieznany błąd KSEF. Być może token nie uprawnia do żądanej operacji.");
                     return;
                 }
-                string blad = JsonConvert.SerializeObject(value);
-                Const.Loguj(blad);
+                Const.Loguj(JsonConvert.SerializeObject(value));
                 Const.TrayError("KSEF sygnalizuje problem " + value.StatusCode + ".", value.Message);
             }
         }
