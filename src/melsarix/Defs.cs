@@ -227,13 +227,13 @@ namespace lanneNia.melsarix
         {
             try
             {
-                string? ch = this.XML(out Error);
+                string? xml = this.XML(out Error);
 
                 // Error has already been set by XML.
-                if (ch == null) return false;
+                if (xml == null) return false;
 
                 // Encoding.UTF8 writes a byte order mark at the start of the file.
-                File.WriteAllText(plik, ch, Encoding.UTF8);
+                File.WriteAllText(plik, xml, Encoding.UTF8);
                 Error = null;
                 return true;
             }

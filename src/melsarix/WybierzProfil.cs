@@ -239,8 +239,7 @@ namespace lanneNia.melsarix
 		private void bSzybkaFaktura_Click(object sender, EventArgs e)
 		{
 			if (profil == null) return;
-			var q = new SzybkaFaktura(profil).ShowDialog();
-			if (q == DialogResult.OK)
+			if (new SzybkaFaktura(profil).ShowDialog() == DialogResult.OK)
 				Const.TrayInfo("Wygląda na to, że faktura została zapisana i czeka na wysyłkę.", ToolTipIcon.Info);
 			// Only the waiting count may change here, so the list is not rebuilt.
 			UpdateUI();
